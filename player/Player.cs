@@ -129,7 +129,7 @@ public static class Player {
 				args [0] = Convert.ChangeType (args [0], method.GetParameters () [0].ParameterType, CultureInfo.InvariantCulture);
 			}
 		} catch (FormatException) {
-			return target [1] + " takes a " + method.GetParameters () [0].ParameterType.Name;
+			return target [1] + " takes an argument of type " + method.GetParameters () [0].ParameterType.Name;
 		}
 		try {
 			method.Invoke (component, args);

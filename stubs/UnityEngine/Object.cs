@@ -122,11 +122,7 @@ namespace UnityEngine
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 
-		public Transform parent
-		{
-			get { return parentTransform; }
-			set { SetParent(value); }
-		}
+		public Transform parent { get { return parentTransform; } }
 
 		public int childCount { get { return children.Count; } }
 

@@ -40,8 +40,8 @@ public class DoorTrigger : GameElements {
     }
 
     /// <summary>
-    /// The loop count comes from the current level's PolicePositions, so car and childWithPhysics
-    /// need at least that many entries.
+    /// The loop count comes from the current level's PolicePositions, so car needs at least that
+    /// many entries.
     /// </summary>
     void stopThePoliceVehicles()
     {
@@ -61,7 +61,7 @@ public class DoorTrigger : GameElements {
         {
     
             game.view.police_car.car[i].GetComponent<UnityEngine.AI.NavMeshAgent>().Resume();
-            game.view.police_car.childWithPhysics[i].GetComponent<Rigidbody>().isKinematic = false;
+            game.view.police_car.car[i].GetComponent<Rigidbody>().isKinematic = false;
 
         }
     }

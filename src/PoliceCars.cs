@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// DoorTrigger reads car and childWithPhysics with the same index.
+/// DoorTrigger and EndPoint stop and resume car by the index of the level's police positions.
 /// </summary>
 public class PoliceCars : GameElements {
 

@@ -184,7 +184,7 @@ public class GameplayTests : GameTest {
 		Engine.Play (0.2f);
 		Assert.Equal (110f, GameObject.Find ("Shutter").transform.localScale.z);
 		Assert.False (Agent ("police_car1").isStopped);
-		Assert.False (GameObject.Find ("Body1").GetComponent<Rigidbody> ().isKinematic);
+		Assert.False (GameObject.Find ("police_car1").GetComponent<Rigidbody> ().isKinematic);
 		Assert.False (Game.model.sounds.ShutterSource.isPlaying);
 	}
 

@@ -67,7 +67,6 @@ public static partial class Scenes {
 		PoliceStations stations = view.police_station = Add<PoliceStations> ("PoliceStations", view.transform);
 		PoliceModel policeModel = model.police = Add<PoliceModel> ("Police", model.transform);
 		police.car = new GameObject[5];
-		police.childWithPhysics = new GameObject[5];
 		policeModel.PoliceCar = new Transform[5];
 		stations.station = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
@@ -75,7 +74,6 @@ public static partial class Scenes {
 			car.AddComponent<NavMeshAgent> ();
 			car.AddComponent<Rigidbody> ();
 			car.AddComponent<PoliceCarChase> ();
-			police.childWithPhysics [i] = Add<Rigidbody> ("Body" + (i + 1), car.transform).gameObject;
 			policeModel.PoliceCar [i] = car.transform;
 			stations.station [i] = Add<Station> ("Station" + (i + 1), stations.transform).gameObject;
 			stations.station [i].transform.position = new Vector3 (150 * i, 0, 300);

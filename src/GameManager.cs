@@ -113,7 +113,7 @@ public class GameManager : MonoBehaviour
 	public void ShowGameCash()
 	{
 		saved_cash = PlayerPrefs.GetInt ("PlayerScore");
-		cash_text.text = string.Empty + saved_cash;
+		cash_text.text = saved_cash.ToString ();
 
 	}
 

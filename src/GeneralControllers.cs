@@ -218,7 +218,7 @@ public class GeneralControllers : GameElements {
 	{
 		// The score key defaults to 0 on a first run, so a new player sees 0.
 		game.model.general.saved_cash = PlayerPrefs.GetInt ("PlayerScore");
-		game.view.user_interface.gameplay.cash_text.text = string.Empty + game.model.general.saved_cash;
+		game.view.user_interface.gameplay.cash_text.text = game.model.general.saved_cash.ToString ();
 	}
 
 	//Functionality of the buttons through their names

@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class TimeController : GameElements {
 
-	public TimeController()
-	{
-	}
-
 	public void  TimerFunction() 
 	{
 		// This writes into level_time itself, so the remaining time lives in the model for this
@@ -18,11 +14,10 @@ public class TimeController : GameElements {
 		int minutes = Mathf.FloorToInt (game.model.general.level_time [game.model.general.selectedLevel] / 60);
 		// e.g. 125.7 seconds left gives minutes 2 and seconds 5, shown as 2:05.
 		int seconds = Mathf.FloorToInt (game.model.general.level_time [game.model.general.selectedLevel] - minutes * 60);
-		string temp = string.Format ("{0:0}:{1:00}", minutes, seconds);
-		game.model.general.timer_text.text = string.Empty + temp.ToString();
+		game.model.general.timer_text.text = string.Format ("{0:0}:{1:00}", minutes, seconds);
 
 		// Game Over when Time is Up
-		if (game.model.general.level_time [game.model.general.selectedLevel] < 1 & game.model.general.isTimeUp == true) {
+		if (game.model.general.level_time [game.model.general.selectedLevel] < 1 && game.model.general.isTimeUp) {
 			game.controller.general.TimeUp();
 			game.model.general.isTimeUp = false;
 		}

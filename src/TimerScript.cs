@@ -35,9 +35,7 @@ public class TimerScript : MonoBehaviour {
 
         float sec = Mathf.FloorToInt(level_time[level] - (min * 60));
 
-        string new_time = string.Format("{0:0}:{1:00}", min, sec);
-
-        timer_text.text = "" + new_time.ToString();
+        timer_text.text = string.Format("{0:0}:{1:00}", min, sec);
             
 
         // TimeUp fires once, when under one second remains. isFind blocks repeats while the

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class GangsterController : GameElements {
 
 	private EVP.VehicleController vc;
-	private bool isForward;
+	private bool isReverse;
 	void Start()
 	{
 		// Order matters. The car must be active and targeted before coef is set and the controller
@@ -20,7 +20,7 @@ public class GangsterController : GameElements {
 		// UI Buttons Settings
 		game.view.user_interface.ForwardButton.image.sprite = game.view.user_interface.ForwardPressed;
 		game.view.user_interface.ReverseButton.image.sprite = game.view.user_interface.ReverseButton.spriteState.disabledSprite;
-		isForward = false;
+		isReverse = false;
 	}
 
 	// To activate selected Car nd deactivate other cars
@@ -86,18 +86,18 @@ public class GangsterController : GameElements {
 	// Setting Control UI
 	public void setControls()
 	{
-		// isForward true means reverse is selected. inputControls then sends -1.
-		if (isForward) 
+		// Toggles between forward and reverse. While reverse is selected, inputControls sends -1.
+		if (isReverse) 
 		{
 			game.view.user_interface.ForwardButton.image.sprite = game.view.user_interface.ForwardPressed;
 			game.view.user_interface.ReverseButton.image.sprite = game.view.user_interface.ReverseButton.spriteState.disabledSprite;
-			isForward = false;
+			isReverse = false;
 		} 
 		else
 		{
 			game.view.user_interface.ReverseButton.image.sprite = game.view.user_interface.ReversePressed;
 			game.view.user_interface.ForwardButton.image.sprite = game.view.user_interface.ForwardButton.spriteState.disabledSprite;
-			isForward = true;
+			isReverse = true;
 		}
 	}
 
@@ -105,7 +105,7 @@ public class GangsterController : GameElements {
 	public void inputControls()
 	{
 		int val;
-		if(isForward)
+		if(isReverse)
 		{
 			val = -1;
 		}else

@@ -12,11 +12,11 @@ public class TimerScript : MonoBehaviour {
 
     private Text timer_text;
     private GameManager gm;
-    private bool isFind;
+    private bool isTimeUpPending;
 
     void Start()
     {
-        isFind = true;
+        isTimeUpPending = true;
 
 
         timer_text = GameObject.Find("timer").GetComponent<Text>();
@@ -38,13 +38,13 @@ public class TimerScript : MonoBehaviour {
         timer_text.text = string.Format("{0:0}:{1:00}", min, sec);
             
 
-        // TimeUp fires once, when under one second remains. isFind blocks repeats while the
-        // countdown continues.
-        if(level_time[level] < 1 && isFind)
+        // TimeUp fires once, when under one second remains. Clearing isTimeUpPending blocks repeats
+        // while the countdown continues.
+        if(level_time[level] < 1 && isTimeUpPending)
         {
             gm.TimeUp();
 
-            isFind = false;
+            isTimeUpPending = false;
         }
     }
 }
